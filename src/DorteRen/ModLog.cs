@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using SparrowComms;
+using static DorteRen.SparrowComms;
 using System.Windows.Forms;
 
 namespace DorteRen
@@ -27,6 +27,7 @@ namespace DorteRen
 
         public static void OpenFile()
         {
+            objReader = new System.IO.StreamWriter(LogFilePath, true);
         }
 
         public static void CloseFile()

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -96,6 +97,7 @@ namespace DorteRen
             public string GARSATRORxdata;
             public sStatusReply Status;
             public bool SentRequest;
+            public bool GARSATROIsEnabled;
         }
         #region private definitions
         private int GARSATROMachineCounter;
@@ -114,6 +116,7 @@ namespace DorteRen
         private bool[] LastCommandWasLog = new bool[9];
         private string LastlogPath;
         private bool ReadyToStart;
+        private readonly object RXLock = new object();
         #endregion
 
         private System.Windows.Forms.Timer _CommTimer;
@@ -193,6 +196,8 @@ namespace DorteRen
             CommTimer.Interval = 1000;
             ResetTimer.Interval = 2000;
             ResetTimer.Enabled = true;
+            for (int i = 0; i < ModLog.DataQueue.Length; i++)
+                ModLog.DataQueue[i] = new System.Collections.Queue();
         }
 
         public void Start(string PortName)
@@ -206,7 +211,7 @@ namespace DorteRen
                 SP1.DataBits = 8;
                 SP1.StopBits = System.IO.Ports.StopBits.One;
                 SP1.Parity = System.IO.Ports.Parity.None;
-                SP1.ReceivedBytesThreshold = 1;
+                if (Type.GetType("Mono.Runtime") == null) SP1.ReceivedBytesThreshold = 1; // Mono does not implement it; 1 is the default
                 SP1.Open();
                 SP1.RtsEnable = true;
 
@@ -275,7 +280,7 @@ namespace DorteRen
             if (Unlock)
                 message = "0001";
 
-            ModLog.DataQueue[ControllerId].Enqueue(new ModLog.sMessage { Code = Conversions.ToInteger("5"), message = message });
+            ModLog.DataQueue[ControllerId].Enqueue(new ModLog.sMessage { Code = (int)eMessageContent.AcknowledeCardKeypad, message = message });
             Application.DoEvents();
             return true;
         }
@@ -287,6 +292,150 @@ namespace DorteRen
 
         private void ResetTimer_Tick(object sender, EventArgs e)
         {
+        }
+
+        public void Stop()
+        {
+            CommTimer.Enabled = false;
+            SP1.Close();
+        }
+
+        // Every message to and from a dispenser has one framing:
+        //   STX, node address (2 decimal digits, 01-08), message code (2 hex digits, eMessageContent),
+        //   data (printable text), ETX, block check (2 hex digits: the XOR of every character
+        //   from the node address up to and including the ETX).
+        // A status reply's data: EPROM version (4 characters), type and mode, currency mode, node id and
+        // status (2 hex digits each; the status is a signed byte, 0 when the dispenser has no fault), then,
+        // when a player has presented something, its kind (C card, P PIN, V voucher, B barcode), the button
+        // chosen (1 digit) and the card number. A ReadActivityLog request's data is the record number wanted
+        // (4 digits, 0000 for none); its reply's data is the dispenser's record count (4 digits), then that record.
+        internal static string Frame(int ControllerAddress, int MessageCode, string data)
+        {
+            string body = ControllerAddress.ToString("00") + MessageCode.ToString("X2") + data + "\x03";
+            return "\x02" + body + BlockCheck(body);
+        }
+
+        private static string BlockCheck(string body)
+        {
+            int bcc = 0;
+            foreach (char c in body)
+                bcc ^= c;
+            return bcc.ToString("X2");
+        }
+
+        // Each tick: take in the replies that have come, note a dispenser that did not answer its last
+        // request, then send the next enabled dispenser its queued message or a status request.
+        private void Comms()
+        {
+            ReadWaiting();
+            string frame;
+            while ((frame = NextFrame()) != null)
+                HandleReply(frame);
+
+            int n = GARSATROMachineCounter;
+            if (n > 0 && ModLog.GARSATROMachine[n].SentRequest)
+            {
+                ModLog.GARSATROMachine[n].SentRequest = false;
+                ModLog.GARSATROMachine[n].GARSATROIsConnected = false;
+                RxData?.Invoke(n, ModLog.GARSATROMachine[n].Status, null);
+            }
+            for (int i = 1; i <= 8; i++)
+            {
+                n = n % 8 + 1;
+                if (ModLog.GARSATROMachine[n].GARSATROIsEnabled)
+                {
+                    ModLog.sMessage message = new ModLog.sMessage { Code = (int)eMessageContent.StatusRequest, message = "" };
+                    if (ModLog.DataQueue[n].Count > 0)
+                        message = (ModLog.sMessage)ModLog.DataQueue[n].Dequeue();
+                    frame = Frame(n, message.Code, message.message);
+                    SP1.Write(frame);
+                    GARSATROMachineCounter = n;
+                    ModLog.GARSATROMachine[n].SentRequest = true;
+                    UpdateComms?.Invoke("OUTTX " + n);
+                    Writelog?.Invoke("OUT " + frame);
+                    return;
+                }
+            }
+        }
+
+        private void SP1_DataReceived(object sender, System.IO.Ports.SerialDataReceivedEventArgs e)
+        {
+            ReadWaiting();
+        }
+
+        // Mono never raises DataReceived, so the timer gathers what waits on the port as well.
+        private void ReadWaiting()
+        {
+            lock (RXLock)
+            {
+                if (SP1.IsOpen && SP1.BytesToRead > 0)
+                    RXBuffer += SP1.ReadExisting();
+            }
+        }
+
+        // Takes the next whole frame out of RXBuffer, or null while none has fully come.
+        private string NextFrame()
+        {
+            lock (RXLock)
+            {
+                int start = RXBuffer.IndexOf('\x02');
+                int end = start < 0 ? -1 : RXBuffer.IndexOf('\x03', start);
+                if (end < 0 || RXBuffer.Length < end + 3)
+                {
+                    RXBuffer = start < 0 ? "" : RXBuffer.Substring(start);
+                    return null;
+                }
+                string frame = RXBuffer.Substring(start, end + 3 - start);
+                RXBuffer = RXBuffer.Substring(end + 3);
+                return frame;
+            }
+        }
+
+        private void HandleReply(string frame)
+        {
+            object ExtraData = null;
+            try
+            {
+                string body = frame.Substring(1, frame.Length - 3);
+                TempMessage.BCC = frame.Substring(frame.Length - 2);
+                TempMessage.ControllerAddress = int.Parse(body.Substring(0, 2));
+                TempMessage.MessageCode = int.Parse(body.Substring(2, 2), NumberStyles.HexNumber);
+                TempMessage.data = body.Substring(4, body.Length - 5);
+                if (TempMessage.BCC != BlockCheck(body) || TempMessage.ControllerAddress < 1 || TempMessage.ControllerAddress > 8)
+                    throw new FormatException();
+                if (TempMessage.MessageCode == (int)eMessageContent.ReadActivityLog)
+                    ExtraData = TempMessage.data;
+                else
+                {
+                    StatusResponse.EPROMVers = TempMessage.data.Substring(0, 4);
+                    StatusResponse.TypeAndMode = short.Parse(TempMessage.data.Substring(4, 2), NumberStyles.HexNumber);
+                    StatusResponse.CurrencyMode = short.Parse(TempMessage.data.Substring(6, 2), NumberStyles.HexNumber);
+                    StatusResponse.NodeId = short.Parse(TempMessage.data.Substring(8, 2), NumberStyles.HexNumber);
+                    StatusResponse.Status = (sbyte)byte.Parse(TempMessage.data.Substring(10, 2), NumberStyles.HexNumber);
+                    if (TempMessage.data.Length > 12)
+                    {
+                        Cdata = new sCardData();
+                        Cdata.StatusFlags = TempMessage.data.Substring(12, 1);
+                        Cdata.IsBarcode = Cdata.StatusFlags == "B";
+                        Cdata.BasketSize = int.Parse(TempMessage.data.Substring(13, 1));
+                        Cdata.CardNumber = TempMessage.data.Substring(14);
+                        ExtraData = Cdata;
+                    }
+                    ModLog.GARSATROMachine[TempMessage.ControllerAddress].Status = StatusResponse;
+                }
+            }
+            catch (Exception)
+            {
+                Writelog?.Invoke("Bad reply dropped " + frame);
+                return;
+            }
+            int n = TempMessage.ControllerAddress;
+            ModLog.GARSATROMachine[n].SentRequest = false;
+            ModLog.GARSATROMachine[n].GARSATROIsConnected = true;
+            ModLog.GARSATROMachine[n].GARSATRORxdata = TempMessage.data;
+            UpdateComms?.Invoke("INRX " + n);
+            Writelog?.Invoke("IN " + frame);
+            RxData?.Invoke(n, ModLog.GARSATROMachine[n].Status, ExtraData);
         }
     }
 }

@@ -548,7 +548,7 @@ namespace DorteRen
             }
             else
             {
-                lblActivity.Text = data.Substring(2);
+                lblActivity.Text = data.Substring(3);
                 lblActivity.BackColor = System.Drawing.Color.Red;
             }
         }
@@ -623,6 +623,350 @@ namespace DorteRen
             {
             }
 
+        }
+
+        private void FrmMain_Load(object sender, EventArgs e)
+        {
+            CheckForExistingInstance();
+            dir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            System.IO.Directory.CreateDirectory(dir + "\\GARSATRO");
+            if (ini.ReadString("settings", "Licence", "") == "")
+            {
+                licence LicenceForm = new licence();
+                if (LicenceForm.ShowDialog() != DialogResult.Yes)
+                {
+                    Close();
+                    return;
+                }
+                ini.Write("settings", "Licence", LicenceForm.Licence);
+            }
+            this.Text = "GARSATRO to E-S-P Communicator - Version: " + DorteRen.My.MyProject.Application.Info.Version.ToString();
+            for (int n = 1; n <= 8; n++)
+            {
+                ModLog.GARSATROMachine[n].GARSATROIsEnabled = ini.ReadBoolean("settings", "Enabled" + n, false);
+                DG.Rows.Add(ModLog.GARSATROMachine[n].GARSATROIsEnabled, n.ToString());
+            }
+            txtipaddress.Text = ini.ReadString("settings", "IPAddress", "");
+            TxtPort.Text = ini.ReadString("settings", "IPPort", "");
+            txtDeilveries.Text = ini.ReadString("settings", "TipTrayAmount", "");
+            BarcodeIsPin = ini.ReadBoolean("settings", "BarcodeIsPin", false);
+            RBBarcodeIsPIN.Checked = BarcodeIsPin;
+            RBBarcodeIsCard.Checked = !BarcodeIsPin;
+            CmbPort.Items.AddRange(Sp_com.GetPorts());
+            CmbPort.Text = ini.ReadString("settings", "CommPort", "");
+        }
+
+        private void FrmMain_Resize(object sender, EventArgs e)
+        {
+            if (this.WindowState == FormWindowState.Minimized)
+                this.Hide();
+        }
+
+        // Under Mono the window is still minimised while it is shown again, and must not be hidden then.
+        private void NotifyIcon1_Click(object sender, EventArgs e)
+        {
+            this.Resize -= new System.EventHandler(this.FrmMain_Resize);
+            this.Show();
+            this.WindowState = FormWindowState.Normal;
+            this.Resize += new System.EventHandler(this.FrmMain_Resize);
+        }
+
+        private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            Sp_com.Stop();
+            foreach (Winsock_Orcas.Winsock Wsk in ESPSockets)
+                Wsk.Close();
+            NotifyIcon1.Visible = false;
+        }
+
+        private Winsock_Orcas.Winsock[] ESPSockets
+        {
+            get { return new Winsock_Orcas.Winsock[] { WskESP1, WskESP2, WskESP3, WskESP4, WskESP5, WskESP6, WskESP7, WskESP8 }; }
+        }
+
+        private void txtipaddress_TextChanged(object sender, EventArgs e)
+        {
+            ini.Write("settings", "IPAddress", txtipaddress.Text);
+            foreach (Winsock_Orcas.Winsock Wsk in ESPSockets)
+                Wsk.RemoteHost = txtipaddress.Text;
+        }
+
+        private void TxtPort_TextChanged(object sender, EventArgs e)
+        {
+            if (TxtPort.Text == "")
+            {
+                return;
+            }
+            try
+            {
+                int Port = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(TxtPort.Text);
+                ini.Write("settings", "IPPort", Port);
+                foreach (Winsock_Orcas.Winsock Wsk in ESPSockets)
+                    Wsk.RemotePort = Port;
+            }
+            catch (Exception ex)
+            {
+            }
+        }
+
+        // The link is reopened only on a port that is listed, not on each keystroke of a half-typed name.
+        private void CmbPort_TextChanged(object sender, EventArgs e)
+        {
+            if (Array.IndexOf(Sp_com.GetPorts(), CmbPort.Text) < 0)
+                return;
+            ini.Write("settings", "CommPort", CmbPort.Text);
+            Sp_com.Start(CmbPort.Text);
+        }
+
+        private void DG_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.ColumnIndex != 0 || e.RowIndex < 0)
+                return;
+            bool Enabled = !Convert.ToBoolean(DG.Rows[e.RowIndex].Cells[0].Value);
+            DG.Rows[e.RowIndex].Cells[0].Value = Enabled;
+            ModLog.GARSATROMachine[e.RowIndex + 1].GARSATROIsEnabled = Enabled;
+            ini.Write("settings", "Enabled" + (e.RowIndex + 1), Enabled);
+        }
+
+        private void Sp_com_RxData(int machineId, SparrowComms.sStatusReply Status, object ExtraData)
+        {
+            DataGridViewRow Row = DG.Rows[machineId - 1];
+            if (!ModLog.GARSATROMachine[machineId].GARSATROIsConnected)
+            {
+                Row.Cells[2].Value = "Not Responding";
+                return;
+            }
+            Row.Cells[2].Value = Status.Status == 0 ? "Mode " + Status.TypeAndMode : Sp_com.GetErrorString(Status.Status);
+            Row.Cells[3].Value = ModLog.GARSATROMachine[machineId].GARSATRORxdata;
+            if (ExtraData is SparrowComms.sCardData)
+            {
+                SparrowComms.sCardData Card = (SparrowComms.sCardData)ExtraData;
+                VerifyCard(machineId, Card, Card.StatusFlags == "V", Card.StatusFlags == "P");
+            }
+            if (ExtraData is string)
+                ReadLogData(machineId, (string)ExtraData);
+        }
+
+        private static byte[] StrToByteArray(string str)
+        {
+            return System.Text.Encoding.GetEncoding(28591).GetBytes(str);
+        }
+
+        private void WskESP1_Connected(object sender, Winsock_Orcas.WinsockConnectedEventArgs e) { SendToESP(1, WskESP1); }
+        private void WskESP3_Connected(object sender, Winsock_Orcas.WinsockConnectedEventArgs e) { SendToESP(3, WskESP3); }
+        private void WskESP4_Connected(object sender, Winsock_Orcas.WinsockConnectedEventArgs e) { SendToESP(4, WskESP4); }
+        private void WskESP5_Connected(object sender, Winsock_Orcas.WinsockConnectedEventArgs e) { SendToESP(5, WskESP5); }
+        private void WskESP6_Connected(object sender, Winsock_Orcas.WinsockConnectedEventArgs e) { SendToESP(6, WskESP6); }
+        private void WskESP7_Connected(object sender, Winsock_Orcas.WinsockConnectedEventArgs e) { SendToESP(7, WskESP7); }
+        private void WskESP8_Connected(object sender, Winsock_Orcas.WinsockConnectedEventArgs e) { SendToESP(8, WskESP8); }
+
+        private void WskESP1_DataArrival(object sender, Winsock_Orcas.WinsockDataArrivalEventArgs e) { ESPDataArrival(1, WskESP1); }
+        private void WskESP2_DataArrival(object sender, Winsock_Orcas.WinsockDataArrivalEventArgs e) { ESPDataArrival(2, WskESP2); }
+        private void WskESP3_DataArrival(object sender, Winsock_Orcas.WinsockDataArrivalEventArgs e) { ESPDataArrival(3, WskESP3); }
+        private void WskESP4_DataArrival(object sender, Winsock_Orcas.WinsockDataArrivalEventArgs e) { ESPDataArrival(4, WskESP4); }
+        private void WskESP5_DataArrival(object sender, Winsock_Orcas.WinsockDataArrivalEventArgs e) { ESPDataArrival(5, WskESP5); }
+        private void WskESP6_DataArrival(object sender, Winsock_Orcas.WinsockDataArrivalEventArgs e) { ESPDataArrival(6, WskESP6); }
+        private void WskESP7_DataArrival(object sender, Winsock_Orcas.WinsockDataArrivalEventArgs e) { ESPDataArrival(7, WskESP7); }
+        private void WskESP8_DataArrival(object sender, Winsock_Orcas.WinsockDataArrivalEventArgs e) { ESPDataArrival(8, WskESP8); }
+
+        private void WskESP1_Disconnected(object sender, EventArgs e) { ESPClosed(1, "False"); }
+        private void WskESP2_Disconnected(object sender, EventArgs e) { ESPClosed(2, "False"); }
+        private void WskESP3_Disconnected(object sender, EventArgs e) { ESPClosed(3, "False"); }
+        private void WskESP4_Disconnected(object sender, EventArgs e) { ESPClosed(4, "False"); }
+        private void WskESP5_Disconnected(object sender, EventArgs e) { ESPClosed(5, "False"); }
+        private void WskESP6_Disconnected(object sender, EventArgs e) { ESPClosed(6, "False"); }
+        private void WskESP7_Disconnected(object sender, EventArgs e) { ESPClosed(7, "False"); }
+        private void WskESP8_Disconnected(object sender, EventArgs e) { ESPClosed(8, "False"); }
+
+        private void WskESP1_ErrorReceived(object sender, Winsock_Orcas.WinsockErrorReceivedEventArgs e) { ESPClosed(1, e.Message); }
+        private void WskESP2_ErrorReceived(object sender, Winsock_Orcas.WinsockErrorReceivedEventArgs e) { ESPClosed(2, e.Message); }
+        private void WskESP3_ErrorReceived(object sender, Winsock_Orcas.WinsockErrorReceivedEventArgs e) { ESPClosed(3, e.Message); }
+        private void WskESP4_ErrorReceived(object sender, Winsock_Orcas.WinsockErrorReceivedEventArgs e) { ESPClosed(4, e.Message); }
+        private void WskESP5_ErrorReceived(object sender, Winsock_Orcas.WinsockErrorReceivedEventArgs e) { ESPClosed(5, e.Message); }
+        private void WskESP6_ErrorReceived(object sender, Winsock_Orcas.WinsockErrorReceivedEventArgs e) { ESPClosed(6, e.Message); }
+        private void WskESP7_ErrorReceived(object sender, Winsock_Orcas.WinsockErrorReceivedEventArgs e) { ESPClosed(7, e.Message); }
+        private void WskESP8_ErrorReceived(object sender, Winsock_Orcas.WinsockErrorReceivedEventArgs e) { ESPClosed(8, e.Message); }
+
+        // Sends machine n's request to the E-S-P server, as WskESP2_Connected does for machine 2.
+        private void SendToESP(int n, Winsock_Orcas.Winsock Wsk)
+        {
+            IPConnected = true;
+            Sp_com.StartPoll = true;
+            DG.Rows[n - 1].Cells[4].Value = IPConnected.ToString();
+            string x = null;
+            if (Message[n].Command == "ValidaterangeId")
+                x = "\0" + "\x4" + "Command=ValidateRangeId" + "&" + "RangeType=" + Message[n].RangeType + "&" + "Reference=" + Message[n].Reference + "&" + "Date=" + Message[n].sDate + "&" + "Time=" + Message[n].STime + "&";
+            if (Message[n].Command == "SetRangeUsage")
+                x = "\0" + "\x4" + "Command=SetRangeUsage" + "&" + "RangeType=" + Message[n].RangeType + "&" + "Reference=" + Message[n].Reference + "&" + "IssueGroup=" + Message[n].IssueGroup + "&";
+            if (x == null)
+                return;
+            x = "\0" + Convert.ToString(Strings.Chr(x.Length + 2)) + x;
+            WriteLogFile("Sent to  E-S-P machine " + Convert.ToString(n) + " " + x);
+            Wsk.Send(x);
+        }
+
+        // The E-S-P server's answer for machine n, which may come in more than one piece.
+        // A good validation is followed by SetRangeUsage; once the use is recorded the dispenser delivers.
+        private void ESPDataArrival(int n, Winsock_Orcas.Winsock Wsk)
+        {
+            ReturnData = Wsk.Peek();
+            if (ReturnData.Length < 4 || ReturnData.Length < ReturnData[0] * 256 + ReturnData[1])
+                return;
+            ReturnData = Wsk.Get();
+            WriteLogFile("Received from E-S-P machine " + Convert.ToString(n) + " " + ReturnData);
+            ValidateRandeIdMessage = ReadValidateRangeIdMessage(ReturnData);
+            if (!ValidateRandeIdMessage.Rangeok)
+            {
+                WriteLogFile("Card " + Message[n].Reference + " refused at machine " + Convert.ToString(n) + ": " + ValidateRandeIdMessage.ErrorDescription);
+                EndCard(n, Wsk, false);
+            }
+            else if (Message[n].Command == "SetRangeUsage")
+            {
+                WriteLogFile("Card " + ValidateRandeIdMessage.CardNumber + " (" + ValidateRandeIdMessage.CustomerName + ") used at machine " + Convert.ToString(n) + ", balance " + ValidateRandeIdMessage.CardBalance);
+                EndCard(n, Wsk, true);
+            }
+            else
+            {
+                Message[n].Command = "SetRangeUsage";
+                if (Message[n].RangeType == "C")
+                    Message[n].IssueGroup = Message[n].SelectedButtonNumber.ToString();
+                Wsk.Close();
+                Wsk.Connect();
+            }
+        }
+
+        private void EndCard(int n, Winsock_Orcas.Winsock Wsk, bool Deliver)
+        {
+            Message[n].Command = "";
+            Wsk.Close();
+            Sp_com.SendAcknowledeGate(n, Deliver);
+        }
+
+        // A two-byte length, the two-byte message number, then Name=value& fields (IssueGroup=price,balls once a group).
+        private sValidateRangeIdMessage ReadValidateRangeIdMessage(string x)
+        {
+            sValidateRangeIdMessage Answer = new sValidateRangeIdMessage();
+            System.Collections.Generic.List<sIssueGroup> Groups = new System.Collections.Generic.List<sIssueGroup>();
+            Answer.length = x[0] * 256 + x[1];
+            Answer.MessageNumber = x[2] * 256 + x[3];
+            foreach (string Field in x.Substring(4, Answer.length - 4).Split('&'))
+            {
+                string Value = Field.Substring(Field.IndexOf('=') + 1);
+                switch (Field.Split('=')[0])
+                {
+                    case "Rangeok":
+                        Answer.Rangeok = Value == "True";
+                        break;
+                    case "ErrorDescription":
+                        Answer.ErrorDescription = Value;
+                        break;
+                    case "CardBalance":
+                        Answer.CardBalance = Value;
+                        break;
+                    case "CustomerName":
+                        Answer.CustomerName = Value;
+                        break;
+                    case "CardNumber":
+                        Answer.CardNumber = Value;
+                        break;
+                    case "IssueGroup":
+                        Groups.Add(new sIssueGroup { price = Value.Split(',')[0], NumberofBalls = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(Value.Split(',')[1]) });
+                        break;
+                }
+            }
+            Answer.issueGroup = Groups.ToArray();
+            return Answer;
+        }
+
+        // The connection for machine n has ended or failed: a card still waiting on it is refused at its dispenser.
+        private void ESPClosed(int n, string Reason)
+        {
+            IPConnected = false;
+            DG.Rows[n - 1].Cells[4].Value = Reason;
+            WriteLogFile("E-S-P connection for machine " + Convert.ToString(n) + " closed: " + Reason);
+            if (!string.IsNullOrEmpty(Message[n].Command))
+            {
+                WriteLogFile("Card " + Message[n].Reference + " refused at machine " + Convert.ToString(n) + ": no answer from E-S-P");
+                EndCard(n, ESPSockets[n - 1], false);
+            }
+        }
+
+        private void btngetLogs_Click(object sender, EventArgs e)
+        {
+            if (FolderBrowser.ShowDialog() != DialogResult.OK)
+                return;
+            GetLogs(FolderBrowser.SelectedPath);
+        }
+
+        // Asks each enabled dispenser that answers for its activity log, record by record, into a file in Folder.
+        public void GetLogs(string Folder)
+        {
+            ModLog.LogFilePath = System.IO.Path.Combine(Folder, "GARSATRO" + Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "ddMMyyyyHHmmss") + ".log");
+            ModLog.logcounter = 0;
+            ModLog.totallogcount = 0;
+            for (int n = 1; n <= 8; n++)
+            {
+                LastCommandWasLog[n] = ModLog.GARSATROMachine[n].GARSATROIsEnabled && ModLog.GARSATROMachine[n].GARSATROIsConnected;
+                if (LastCommandWasLog[n])
+                    RequestLogRecord(n, 0);
+            }
+            lblLogs.Text = "Loading Logs please wait";
+            pnlLog.Visible = true;
+            TmrLog.Enabled = true;
+            EndLogRead();
+        }
+
+        private void RequestLogRecord(int n, int Record)
+        {
+            GetLogdataCommand[n] = Record.ToString("0000");
+            ModLog.DataQueue[n].Enqueue(new ModLog.sMessage { Code = (int)eMessageContent.ReadActivityLog, message = GetLogdataCommand[n] });
+        }
+
+        // A log reply: the dispenser's record count, then the record asked for (none for record 0000).
+        private void ReadLogData(int n, string Data)
+        {
+            if (!LastCommandWasLog[n])
+                return;
+            int Count = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(Data.Substring(0, 4));
+            int Record = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(GetLogdataCommand[n]);
+            if (Record == 0)
+            {
+                ModLog.totallogcount += Count;
+                ModLog.OpenFile();
+                ModLog.objReader.WriteLine("Dispenser " + Convert.ToString(n) + ": " + Convert.ToString(Count) + " records");
+                ModLog.CloseFile();
+            }
+            else
+                StartLogging(Data.Substring(4));
+            if (Record < Count)
+                RequestLogRecord(n, Record + 1);
+            else
+            {
+                LastCommandWasLog[n] = false;
+                EndLogRead();
+            }
+        }
+
+        // A dispenser that has stopped answering ends its part of the log retrieval.
+        private void TmrLog_Tick(object sender, EventArgs e)
+        {
+            for (int n = 1; n <= 8; n++)
+            {
+                if (LastCommandWasLog[n] && !ModLog.GARSATROMachine[n].GARSATROIsConnected)
+                {
+                    LastCommandWasLog[n] = false;
+                    WriteLogFile("Log read from dispenser " + Convert.ToString(n) + " stopped: the dispenser does not answer");
+                }
+            }
+            EndLogRead();
+        }
+
+        private void EndLogRead()
+        {
+            if (Array.IndexOf(LastCommandWasLog, true) >= 0)
+                return;
+            TmrLog.Enabled = false;
+            pnlLog.Visible = false;
         }
     }
 }
