@@ -8,7 +8,7 @@ dotnet build src/DorteRen.csproj -v q -nologo
 dotnet build stubs/dispenser/Dispenser.csproj -v q -nologo
 dotnet build stubs/esp/EspServer.csproj -v q -nologo
 gcc -shared -fPIC -o stubs/dispenser/ptyioctl.so stubs/dispenser/ptyioctl.c -ldl
-trap 'kill $(jobs -p) 2>/dev/null' EXIT
+trap 'kill $(jobs -p) 2>/dev/null || true' EXIT
 socat pty,raw,echo=0,link=/dev/ttyUSB7 pty,raw,echo=0,link=/tmp/dispenser &
 while [ ! -e /tmp/dispenser ]; do sleep 0.2; done
 mono stubs/esp/bin/Debug/net48/EspServer.exe 5555 stubs/esp/cards.txt &

@@ -22,7 +22,8 @@ namespace DorteRen
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            MyProject.Forms.FrmMain.GetLogs(MyProject.Forms.FrmMain.DriveInfo.DriveLetter);
+            FrmMain.SDriveInfo Drive = MyProject.Forms.FrmMain.DriveInfo;
+            MyProject.Forms.FrmMain.GetLogs(Drive.DriveLetter);
             Close();
         }
 

@@ -105,7 +105,7 @@ namespace DorteRen.Tests
                     Assert.Contains("Command=ValidateRangeId&RangeType=C&Reference=1001&", Read(validate));
                     Send(validate, answer.Substring(0, 20));
                     Ui.Run(500);
-                    Assert.Equal(0, ModLog.DataQueue[2].Count);
+                    Assert.Empty(ModLog.DataQueue[2]);
                     Send(validate, answer.Substring(20));
                     using (NetworkStream usage = Accept(server))
                     {

@@ -93,9 +93,7 @@ namespace DorteRen.Tests
                 {
                     Ui.WaitFor(() => ModLog.GARSATROMachine[1].GARSATROIsConnected);
                     string drive = NewFolder();
-                    form.DriveInfo.DriveLetter = drive;
-                    form.DriveInfo.VolumeLabel = "RANGE";
-                    form.DriveInfo.Freespace = 5 * 1048576;
+                    form.DriveInfo = new FrmMain.SDriveInfo { DriveLetter = drive, VolumeLabel = "RANGE", Freespace = 5 * 1048576 };
                     form.Enabled = false;
                     FrmLog frmLog = MyProject.Forms.FrmLog;
                     frmLog.Show();
