@@ -43,7 +43,7 @@ namespace DorteRen.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == caption && f.Visible);
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == caption && f.Visible && !(f is FrmMain));
                 if (dialog == null)
                     return;
                 timer.Stop();
@@ -164,11 +164,11 @@ namespace DorteRen.Tests
         readonly Process process;
         readonly List<string> output = new List<string>();
 
-        public StandIn(string exe, string arguments)
+        public StandIn(string exe, string arguments, string runtime = "mono")
         {
             process = new Process
             {
-                StartInfo = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + " " + arguments)
+                StartInfo = new ProcessStartInfo(runtime, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe) + " " + arguments)
                 {
                     UseShellExecute = false,
                     RedirectStandardInput = true,

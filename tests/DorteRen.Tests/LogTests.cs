@@ -43,9 +43,9 @@ namespace DorteRen.Tests
                     string[] records = File.ReadAllLines(Directory.GetFiles(folder).Single());
                     Assert.Equal(ModLog.totallogcount + 2, records.Length);
                     Assert.Equal(ModLog.totallogcount, ModLog.logcounter);
-                    Assert.Contains(records, r => r.EndsWith(" card 1111 presented, button 1"));
-                    Assert.Contains(records, r => r.EndsWith(" pin 2222 presented, button 2"));
-                    Assert.Contains(records, r => r.EndsWith(" refused"));
+                    Assert.Contains(records, r => r.StartsWith("Dispenser 1: ") && r.EndsWith(" card 1111 presented, button 1"));
+                    Assert.Contains(records, r => r.StartsWith("Dispenser 2: ") && r.EndsWith(" pin 2222 presented, button 2"));
+                    Assert.Contains(records, r => r.StartsWith("Dispenser 2: ") && r.EndsWith(" refused"));
                 }
                 finally
                 {

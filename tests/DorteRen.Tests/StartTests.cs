@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -52,7 +53,7 @@ namespace DorteRen.Tests
         }
 
         [Fact]
-        public void Licence_ShowsThePcIdAndCancelEndsTheProgram()
+        public void Licence_ShowsThePcIdAndCancelOrAnEmptyKeyEndsTheProgram()
         {
             IniReader ini = Ui.NewSettings();
             string pcId = null;
@@ -60,7 +61,29 @@ namespace DorteRen.Tests
             FrmMain form = Ui.Start(null);
             Ui.WaitFor(() => form.IsDisposed);
             Assert.StartsWith("O1-", pcId);
-            Assert.Equal("", ini.ReadString("settings", "Licence", ""));
+            Ui.Answer("Fairway Equipment Co", "OK");
+            form = Ui.Start(null);
+            Ui.WaitFor(() => form.IsDisposed);
+            Assert.Equal("none", ini.ReadString("settings", "Licence", "none"));
+        }
+
+        // Another process under this one's name (a copy of the runtime so named) is taken for a running copy.
+        [Fact]
+        public void SecondCopy_WarnsAndEndsWithoutTouchingItsFormOrSettings()
+        {
+            IniReader ini = Ui.NewSettings();
+            ini.Write("settings", "Licence", "KEY-1");
+            string file = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") + "\\GARSATRO\\RangeBall.ini";
+            string runtime = Path.Combine(Path.GetDirectoryName(file), Process.GetCurrentProcess().ProcessName);
+            File.Copy("/usr/bin/mono-sgen", runtime);
+            using (new StandIn("EspServer.exe", Ui.FreePort().ToString(), runtime))
+            {
+                Ui.Answer("GARSATRO to E-S-P Communicator", "OK");
+                FrmMain form = Ui.Start(null);
+                Assert.True(form.IsDisposed);
+                Assert.Equal("GARSATRO to E-S-P Communicator", form.Text);
+                Assert.Equal("[settings]\nLicence=KEY-1\n", File.ReadAllText(file).Replace("\r", ""));
+            }
         }
 
         [Fact]

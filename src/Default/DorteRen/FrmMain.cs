@@ -628,12 +628,14 @@ namespace DorteRen
         private void FrmMain_Load(object sender, EventArgs e)
         {
             CheckForExistingInstance();
+            if (IsDisposed)
+                return;
             dir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             System.IO.Directory.CreateDirectory(dir + "\\GARSATRO");
             if (ini.ReadString("settings", "Licence", "") == "")
             {
                 licence LicenceForm = new licence();
-                if (LicenceForm.ShowDialog() != DialogResult.Yes)
+                if (LicenceForm.ShowDialog() != DialogResult.Yes || LicenceForm.Licence == "")
                 {
                     Close();
                     return;
@@ -937,7 +939,7 @@ namespace DorteRen
                 ModLog.CloseFile();
             }
             else
-                StartLogging(Data.Substring(4));
+                StartLogging("Dispenser " + Convert.ToString(n) + ": " + Data.Substring(4));
             if (Record < Count)
                 RequestLogRecord(n, Record + 1);
             else
