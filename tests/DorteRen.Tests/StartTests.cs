@@ -73,8 +73,9 @@ namespace DorteRen.Tests
         {
             IniReader ini = Ui.NewSettings();
             ini.Write("settings", "Licence", "KEY-1");
-            string file = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") + "\\GARSATRO\\RangeBall.ini";
-            string runtime = Path.Combine(Path.GetDirectoryName(file), Process.GetCurrentProcess().ProcessName);
+            string folder = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            string file = folder + "\\GARSATRO\\RangeBall.ini";
+            string runtime = Path.Combine(folder, Process.GetCurrentProcess().ProcessName);
             File.Copy("/usr/bin/mono-sgen", runtime);
             using (new StandIn("EspServer.exe", Ui.FreePort().ToString(), runtime))
             {
