@@ -32,9 +32,15 @@ namespace DorteRen
 
         public static void CloseFile()
         {
-            objReader.Flush();
-            objReader.Close();
-            objReader = null;
+            try
+            {
+                objReader.Flush();
+            }
+            finally
+            {
+                objReader.Close();
+                objReader = null;
+            }
 
         }
 

@@ -46,6 +46,18 @@ namespace DorteRen.Tests
                     Assert.Contains(records, r => r.StartsWith("Dispenser 1: ") && r.EndsWith(" card 1111 presented, button 1"));
                     Assert.Contains(records, r => r.StartsWith("Dispenser 2: ") && r.EndsWith(" pin 2222 presented, button 2"));
                     Assert.Contains(records, r => r.StartsWith("Dispenser 2: ") && r.EndsWith(" refused"));
+
+                    // A folder that is gone before the first line, or while the records come, ends the read with a warning.
+                    bool warned = false;
+                    Ui.Answer("Communicator", "OK", f => warned = true);
+                    form.GetLogs(folder + "-gone");
+                    Ui.WaitFor(() => warned && !form.pnlLog.Visible, 30);
+                    warned = false;
+                    Ui.Answer("Communicator", "OK", f => warned = true);
+                    form.GetLogs(folder);
+                    Ui.WaitFor(() => ModLog.logcounter == 1);
+                    Directory.Delete(folder, true);
+                    Ui.WaitFor(() => warned && !form.pnlLog.Visible, 30);
                 }
                 finally
                 {

@@ -604,6 +604,7 @@ namespace DorteRen
             }
             catch (Exception ex)
             {
+                LogNotWritten(ex);
             }
 
         }
@@ -934,9 +935,16 @@ namespace DorteRen
             if (Record == 0)
             {
                 ModLog.totallogcount += Count;
-                ModLog.OpenFile();
-                ModLog.objReader.WriteLine("Dispenser " + Convert.ToString(n) + ": " + Convert.ToString(Count) + " records");
-                ModLog.CloseFile();
+                try
+                {
+                    ModLog.OpenFile();
+                    ModLog.objReader.WriteLine("Dispenser " + Convert.ToString(n) + ": " + Convert.ToString(Count) + " records");
+                    ModLog.CloseFile();
+                }
+                catch (Exception ex)
+                {
+                    LogNotWritten(ex);
+                }
             }
             else
                 StartLogging("Dispenser " + Convert.ToString(n) + ": " + Data.Substring(4));
@@ -969,6 +977,14 @@ namespace DorteRen
                 return;
             TmrLog.Enabled = false;
             pnlLog.Visible = false;
+        }
+
+        // A log file that cannot be written ends the log read, and says why.
+        private void LogNotWritten(Exception ex)
+        {
+            Array.Clear(LastCommandWasLog, 0, LastCommandWasLog.Length);
+            EndLogRead();
+            Interaction.MsgBox("The logs could not be written to " + ModLog.LogFilePath + "\r\n" + ex.Message, MsgBoxStyle.OkOnly, "Communicator");
         }
     }
 }
