@@ -71,7 +71,7 @@ namespace DorteRen
             btngetLogs = new System.Windows.Forms.Button();
             FolderBrowser = new System.Windows.Forms.FolderBrowserDialog();
             TmrIP = new System.Windows.Forms.Timer(this.components);
-            LblBarrcode = new System.Windows.Forms.Label();
+            LblBarcode = new System.Windows.Forms.Label();
             WskESP2 = new Winsock_Orcas.Winsock();
             WskESP3 = new Winsock_Orcas.Winsock();
             WskESP4 = new Winsock_Orcas.Winsock();
@@ -85,7 +85,7 @@ namespace DorteRen
             lblLogs = new System.Windows.Forms.Label();
             PictureBox1 = new System.Windows.Forms.PictureBox();
             lblActivity = new System.Windows.Forms.Label();
-            txtDeilveries = new System.Windows.Forms.TextBox();
+            txtDeliveries = new System.Windows.Forms.TextBox();
             lblBalldelivery = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(_DG)).BeginInit();
             _pnlLog.SuspendLayout();
@@ -279,16 +279,16 @@ namespace DorteRen
             //
             TmrIP.Interval = 4000;
             //
-            //LblBarrcode
+            //LblBarcode
             //
-            LblBarrcode.AutoSize = true;
-            LblBarrcode.Font = new System.Drawing.Font("Trebuchet MS", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, System.Convert.ToByte(0));
-            LblBarrcode.ForeColor = System.Drawing.Color.White;
-            LblBarrcode.Location = new System.Drawing.Point(9, 307);
-            LblBarrcode.Name = "LblBarrcode";
-            LblBarrcode.Size = new System.Drawing.Size(0, 18);
-            LblBarrcode.TabIndex = 23;
-            LblBarrcode.Visible = false;
+            LblBarcode.AutoSize = true;
+            LblBarcode.Font = new System.Drawing.Font("Trebuchet MS", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, System.Convert.ToByte(0));
+            LblBarcode.ForeColor = System.Drawing.Color.White;
+            LblBarcode.Location = new System.Drawing.Point(9, 307);
+            LblBarcode.Name = "LblBarcode";
+            LblBarcode.Size = new System.Drawing.Size(0, 18);
+            LblBarcode.TabIndex = 23;
+            LblBarcode.Visible = false;
             //
             //WskESP2
             //
@@ -415,13 +415,13 @@ namespace DorteRen
             lblActivity.Text = "test";
             lblActivity.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             //
-            //txtDeilveries
+            //txtDeliveries
             //
-            _txtDeilveries.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            _txtDeilveries.Location = new System.Drawing.Point(363, 13);
-            _txtDeilveries.Name = "txtDeilveries";
-            _txtDeilveries.Size = new System.Drawing.Size(96, 20);
-            _txtDeilveries.TabIndex = 29;
+            _txtDeliveries.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            _txtDeliveries.Location = new System.Drawing.Point(363, 13);
+            _txtDeliveries.Name = "txtDeliveries";
+            _txtDeliveries.Size = new System.Drawing.Size(96, 20);
+            _txtDeliveries.TabIndex = 29;
             //
             //lblBalldelivery
             //
@@ -440,12 +440,12 @@ namespace DorteRen
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(760, 347);
-            this.Controls.Add(_txtDeilveries);
+            this.Controls.Add(_txtDeliveries);
             this.Controls.Add(lblBalldelivery);
             this.Controls.Add(lblActivity);
             this.Controls.Add(pnlLog);
             this.Controls.Add(lblPulse);
-            this.Controls.Add(LblBarrcode);
+            this.Controls.Add(LblBarcode);
             this.Controls.Add(btngetLogs);
             this.Controls.Add(RBBarcodeIsPIN);
             this.Controls.Add(RBBarcodeIsCard);
@@ -932,20 +932,20 @@ namespace DorteRen
             }
         }
 
-        private System.Windows.Forms.Label _LblBarrcode;
+        private System.Windows.Forms.Label _LblBarcode;
 
-        internal virtual System.Windows.Forms.Label LblBarrcode
+        internal virtual System.Windows.Forms.Label LblBarcode
         {
             [System.Diagnostics.DebuggerNonUserCode()]
             get
             {
-                return _LblBarrcode;
+                return _LblBarcode;
             }
             [System.Diagnostics.DebuggerNonUserCode()]
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                _LblBarrcode = value;
+                _LblBarcode = value;
             }
         }
 
@@ -1288,28 +1288,28 @@ namespace DorteRen
             }
         }
 
-        private System.Windows.Forms.TextBox _txtDeilveries;
+        private System.Windows.Forms.TextBox _txtDeliveries;
 
-        internal virtual System.Windows.Forms.TextBox txtDeilveries
+        internal virtual System.Windows.Forms.TextBox txtDeliveries
         {
             [System.Diagnostics.DebuggerNonUserCode()]
             get
             {
-                return _txtDeilveries;
+                return _txtDeliveries;
             }
             [System.Diagnostics.DebuggerNonUserCode()]
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler EventHandler = txtDeilveries_TextChanged;
-                if (_txtDeilveries != null)
+                EventHandler EventHandler = txtDeliveries_TextChanged;
+                if (_txtDeliveries != null)
                 {
-                    _txtDeilveries.TextChanged -= EventHandler;
+                    _txtDeliveries.TextChanged -= EventHandler;
                 }
-                _txtDeilveries = value;
-                if (_txtDeilveries != null)
+                _txtDeliveries = value;
+                if (_txtDeliveries != null)
                 {
-                    _txtDeilveries.TextChanged += EventHandler;
+                    _txtDeliveries.TextChanged += EventHandler;
                 }
             }
         }

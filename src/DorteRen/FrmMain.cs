@@ -128,7 +128,7 @@ namespace DorteRen
         private sMessageString[] Message;
 
 
-        private sValidateRangeIdMessage ValidateRandeIdMessage;
+        private sValidateRangeIdMessage ValidateRangeIdMessage;
         private int GARSATROMachineCounter;
         private string ReturnData;
         private string RXBuffer;
@@ -298,9 +298,9 @@ namespace DorteRen
         private void TmrIP_Tick(object sender, EventArgs e)
         {
         }
-        public void VerifyCard(int MacineId, SparrowComms.sCardData carddata, bool IsVoucher, bool isPin)
+        public void VerifyCard(int MachineId, SparrowComms.sCardData carddata, bool IsVoucher, bool isPin)
         {
-            switch (MacineId)
+            switch (MachineId)
             {
                 case 1:
                     //GARSATRO 1
@@ -321,7 +321,7 @@ namespace DorteRen
                     Message[1].Reference = carddata.CardNumber;
                     Message[1].sDate = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "dd/MM/yyyy");
                     Message[1].STime = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "HH:mm");
-                    ValidateRandeIdMessage.CardNumber = "NONE";
+                    ValidateRangeIdMessage.CardNumber = "NONE";
                     if (WskESP1.State != Winsock_Orcas.WinsockStates.Closed)
                         WskESP1.Close();
                     WskESP1.Connect();
@@ -344,7 +344,7 @@ namespace DorteRen
                     Message[2].Reference = carddata.CardNumber;
                     Message[2].sDate = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "dd/MM/yyyy");
                     Message[2].STime = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "HH:mm");
-                    ValidateRandeIdMessage.CardNumber = "NONE";
+                    ValidateRangeIdMessage.CardNumber = "NONE";
                     if (WskESP2.State != Winsock_Orcas.WinsockStates.Closed)
                         WskESP2.Close();
                     WskESP2.Connect();
@@ -375,7 +375,7 @@ namespace DorteRen
                     Message[3].Reference = carddata.CardNumber;
                     Message[3].sDate = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "dd/MM/yyyy");
                     Message[3].STime = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "HH:mm");
-                    ValidateRandeIdMessage.CardNumber = "NONE";
+                    ValidateRangeIdMessage.CardNumber = "NONE";
                     if (WskESP3.State != Winsock_Orcas.WinsockStates.Closed)
                         WskESP3.Close();
                     WskESP3.Connect();
@@ -406,7 +406,7 @@ namespace DorteRen
                     Message[4].Reference = carddata.CardNumber;
                     Message[4].sDate = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "dd/MM/yyyy");
                     Message[4].STime = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "HH:mm");
-                    ValidateRandeIdMessage.CardNumber = "NONE";
+                    ValidateRangeIdMessage.CardNumber = "NONE";
                     if (WskESP4.State != Winsock_Orcas.WinsockStates.Closed)
                         WskESP4.Close();
                     WskESP4.Connect();
@@ -437,7 +437,7 @@ namespace DorteRen
                     Message[5].Reference = carddata.CardNumber;
                     Message[5].sDate = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "dd/MM/yyyy");
                     Message[5].STime = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "HH:mm");
-                    ValidateRandeIdMessage.CardNumber = "NONE";
+                    ValidateRangeIdMessage.CardNumber = "NONE";
                     if (WskESP5.State != Winsock_Orcas.WinsockStates.Closed)
                         WskESP5.Close();
                     WskESP5.Connect();
@@ -468,7 +468,7 @@ namespace DorteRen
                     Message[6].Reference = carddata.CardNumber;
                     Message[6].sDate = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "dd/MM/yyyy");
                     Message[6].STime = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "HH:mm");
-                    ValidateRandeIdMessage.CardNumber = "NONE";
+                    ValidateRangeIdMessage.CardNumber = "NONE";
                     if (WskESP6.State != Winsock_Orcas.WinsockStates.Closed)
                         WskESP6.Close();
                     WskESP6.Connect();
@@ -499,7 +499,7 @@ namespace DorteRen
                     Message[7].Reference = carddata.CardNumber;
                     Message[7].sDate = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "dd/MM/yyyy");
                     Message[7].STime = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "HH:mm");
-                    ValidateRandeIdMessage.CardNumber = "NONE";
+                    ValidateRangeIdMessage.CardNumber = "NONE";
                     if (WskESP7.State != Winsock_Orcas.WinsockStates.Closed)
                         WskESP7.Close();
                     WskESP7.Connect();
@@ -530,7 +530,7 @@ namespace DorteRen
                     Message[8].Reference = carddata.CardNumber;
                     Message[8].sDate = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "dd/MM/yyyy");
                     Message[8].STime = Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "HH:mm");
-                    ValidateRandeIdMessage.CardNumber = "NONE";
+                    ValidateRangeIdMessage.CardNumber = "NONE";
                     if (WskESP8.State != Winsock_Orcas.WinsockStates.Closed)
                         WskESP8.Close();
                     WskESP8.Connect();
@@ -609,16 +609,16 @@ namespace DorteRen
 
         }
 
-        private void txtDeilveries_TextChanged(object sender, EventArgs e)
+        private void txtDeliveries_TextChanged(object sender, EventArgs e)
         {
-            if (txtDeilveries.Text == "")
+            if (txtDeliveries.Text == "")
             {
                 return ;
             }
             try
             {
-                TipTrayAmount = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(txtDeilveries.Text);
-                ini.Write("settings", "TipTrayAmount", Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(txtDeilveries.Text));
+                TipTrayAmount = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(txtDeliveries.Text);
+                ini.Write("settings", "TipTrayAmount", Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(txtDeliveries.Text));
             }
             catch (Exception ex)
             {
@@ -651,7 +651,7 @@ namespace DorteRen
             }
             txtipaddress.Text = ini.ReadString("settings", "IPAddress", "");
             TxtPort.Text = ini.ReadString("settings", "IPPort", "");
-            txtDeilveries.Text = ini.ReadString("settings", "TipTrayAmount", "");
+            txtDeliveries.Text = ini.ReadString("settings", "TipTrayAmount", "");
             BarcodeIsPin = ini.ReadBoolean("settings", "BarcodeIsPin", false);
             RBBarcodeIsPIN.Checked = BarcodeIsPin;
             RBBarcodeIsCard.Checked = !BarcodeIsPin;
@@ -817,15 +817,15 @@ namespace DorteRen
                 return;
             ReturnData = Wsk.Get();
             WriteLogFile("Received from E-S-P machine " + Convert.ToString(n) + " " + ReturnData);
-            ValidateRandeIdMessage = ReadValidateRangeIdMessage(ReturnData);
-            if (!ValidateRandeIdMessage.Rangeok)
+            ValidateRangeIdMessage = ReadValidateRangeIdMessage(ReturnData);
+            if (!ValidateRangeIdMessage.Rangeok)
             {
-                WriteLogFile("Card " + Message[n].Reference + " refused at machine " + Convert.ToString(n) + ": " + ValidateRandeIdMessage.ErrorDescription);
+                WriteLogFile("Card " + Message[n].Reference + " refused at machine " + Convert.ToString(n) + ": " + ValidateRangeIdMessage.ErrorDescription);
                 EndCard(n, Wsk, false);
             }
             else if (Message[n].Command == "SetRangeUsage")
             {
-                WriteLogFile("Card " + ValidateRandeIdMessage.CardNumber + " (" + ValidateRandeIdMessage.CustomerName + ") used at machine " + Convert.ToString(n) + ", balance " + ValidateRandeIdMessage.CardBalance);
+                WriteLogFile("Card " + ValidateRangeIdMessage.CardNumber + " (" + ValidateRangeIdMessage.CustomerName + ") used at machine " + Convert.ToString(n) + ", balance " + ValidateRangeIdMessage.CardBalance);
                 EndCard(n, Wsk, true);
             }
             else
@@ -842,7 +842,7 @@ namespace DorteRen
         {
             Message[n].Command = "";
             Wsk.Close();
-            Sp_com.SendAcknowledeGate(n, Deliver);
+            Sp_com.SendAcknowledgeGate(n, Deliver);
         }
 
         // A two-byte length, the two-byte message number, then Name=value& fields (IssueGroup=price,balls once a group).

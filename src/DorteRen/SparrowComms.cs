@@ -274,7 +274,7 @@ namespace DorteRen
             return "Unidentified Error";
         }
 
-        public bool SendAcknowledeGate(int ControllerId, bool Unlock)
+        public bool SendAcknowledgeGate(int ControllerId, bool Unlock)
         {
             string message = "0000";
             if (Unlock)

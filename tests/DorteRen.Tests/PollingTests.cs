@@ -24,7 +24,7 @@ namespace DorteRen.Tests
                     Ui.WaitFor(() => "No Ball Feed".Equals(form.DG.Rows[1].Cells[2].Value));
                     dispensers.Type("barcode 1 3 778899");
                     Ui.WaitFor(() => "V1.001000100B3778899".Equals(form.DG.Rows[0].Cells[3].Value));
-                    form.Sp_com.SendAcknowledeGate(2, true);
+                    form.Sp_com.SendAcknowledgeGate(2, true);
                     dispensers.WaitFor("dispenser 2 <- message 2 0001");
                 }
                 finally

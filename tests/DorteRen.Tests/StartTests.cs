@@ -97,7 +97,7 @@ namespace DorteRen.Tests
                 form.txtipaddress.Text = "127.0.0.2";
                 form.TxtPort.Text = "7002";
                 form.CmbPort.Text = line.Port;
-                form.txtDeilveries.Text = "40";
+                form.txtDeliveries.Text = "40";
                 form.RBBarcodeIsPIN.Checked = true;
                 Ui.Raise(form.DG, "OnCellContentClick", new DataGridViewCellEventArgs(0, 2));
                 Assert.True(LinkOpen(form));
@@ -111,7 +111,7 @@ namespace DorteRen.Tests
                     Assert.Equal("127.0.0.2", form.txtipaddress.Text);
                     Assert.Equal("7002", form.TxtPort.Text);
                     Assert.Equal(line.Port, form.CmbPort.Text);
-                    Assert.Equal("40", form.txtDeilveries.Text);
+                    Assert.Equal("40", form.txtDeliveries.Text);
                     Assert.True(form.RBBarcodeIsPIN.Checked);
                     Assert.Equal(true, form.DG.Rows[2].Cells[0].Value);
                     Assert.True(LinkOpen(form));
