@@ -938,7 +938,7 @@ namespace DorteRen
                 try
                 {
                     ModLog.OpenFile();
-                    ModLog.objReader.WriteLine("Dispenser " + Convert.ToString(n) + ": " + Convert.ToString(Count) + " records");
+                    ModLog.objWriter.WriteLine("Dispenser " + Convert.ToString(n) + ": " + Convert.ToString(Count) + " records");
                     ModLog.CloseFile();
                 }
                 catch (Exception ex)

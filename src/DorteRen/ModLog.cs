@@ -18,7 +18,7 @@ namespace DorteRen
         public static Queue[] DataQueue = new Queue[9];
         public static sGARSATROMachine[] GARSATROMachine = new sGARSATROMachine[9];
 
-        public static System.IO.StreamWriter objReader;
+        public static System.IO.StreamWriter objWriter;
         public static bool FullDebug = false;
         public static int logcounter = 0;
         public static int totallogcount = 0;
@@ -27,19 +27,19 @@ namespace DorteRen
 
         public static void OpenFile()
         {
-            objReader = new System.IO.StreamWriter(LogFilePath, true);
+            objWriter = new System.IO.StreamWriter(LogFilePath, true);
         }
 
         public static void CloseFile()
         {
             try
             {
-                objReader.Flush();
+                objWriter.Flush();
             }
             finally
             {
-                objReader.Close();
-                objReader = null;
+                objWriter.Close();
+                objWriter = null;
             }
 
         }
