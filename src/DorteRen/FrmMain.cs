@@ -209,12 +209,10 @@ namespace DorteRen
             IPConnected = true;
             Sp_com.StartPoll = true;
             DG.Rows[1].Cells[4].Value = IPConnected.ToString();
-            byte[] txdata;
             if (Message[2].Command == "ValidaterangeId")
             {
                 string x = "\0" + "\x4" + "Command=ValidateRangeId" + "&" + "RangeType=" + Message[2].RangeType + "&" + "Reference=" + Message[2].Reference + "&" + "Date=" + Message[2].sDate + "&" + "Time=" + Message[2].STime + "&";
                 x = "\0" + Convert.ToString(Strings.Chr(x.Length + 2)) + x;
-                txdata = StrToByteArray(x);
                 WriteLogFile("Sent to  E-S-P machine " + Convert.ToString(GARSATROMachineCounter) + " " + x);
                 WskESP2.Send(x);
             }
@@ -229,20 +227,19 @@ namespace DorteRen
 
         public bool WriteLogFile(string strData)
         {
-            bool functionReturnValue = false;
             FullPath = dir + "\\GARSATRO" + "\\GARSATRO" + Strings.Format(Microsoft.VisualBasic.DateAndTime.Now, "ddMMyyy") + ".log";
             try
             {
                 System.IO.StreamWriter myFile = new System.IO.StreamWriter(FullPath,true);
                 myFile.Write(Microsoft.VisualBasic.DateAndTime.Now.ToString()+ "  " + strData + "\r\n");
                 myFile.Close();
-                functionReturnValue = true;
+                return true;
             }
             catch (Exception ex)
             {
             }
 
-            return functionReturnValue;
+            return false;
         }
 
         private void RBBarcodeIsCard_CheckedChanged(object sender, EventArgs e)
@@ -259,8 +256,6 @@ namespace DorteRen
 
         private char GetDriveLetterFromMask(ref int Unit)
         {
-            char functionReturnValue = '\0';
-
             int x = 0;
 
             //step through the bit mask
@@ -272,15 +267,13 @@ namespace DorteRen
             }
             while (!(x > 25));
 
-            return functionReturnValue;
+            return '\0';
 
         }//GetDriveLetterFromMask
 
         public static int RegisterWindowMessage(string strMessage)
         {
-            int functionReturnValue = 0;
-
-            return functionReturnValue;
+            return 0;
         }//RegisterWindowMessage
 
 
@@ -748,11 +741,6 @@ namespace DorteRen
             }
             if (ExtraData is string)
                 ReadLogData(machineId, (string)ExtraData);
-        }
-
-        private static byte[] StrToByteArray(string str)
-        {
-            return System.Text.Encoding.GetEncoding(28591).GetBytes(str);
         }
 
         private void WskESP1_Connected(object sender, Winsock_Orcas.WinsockConnectedEventArgs e) { SendToESP(1, WskESP1); }
