@@ -85,15 +85,6 @@ namespace Microsoft.VisualBasic.CompilerServices
             return checked((int)Math.Round(double.Parse(Value)));
         }
     }
-
-    public static class ObjectFlowControl
-    {
-        public static void CheckForSyncLockOnValueType(object Expression)
-        {
-            if (Expression != null && Expression.GetType().IsValueType)
-                throw new ArgumentException("SyncLock operand cannot be of value type '" + Expression.GetType().Name + "'.");
-        }
-    }
 }
 
 namespace Microsoft.VisualBasic.ApplicationServices

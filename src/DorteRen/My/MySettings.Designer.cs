@@ -18,7 +18,7 @@ namespace DorteRen.My
         static MySettings()
         {
             MySettings.addedHandler = false;
-            MySettings.addedHandlerLockObject = RuntimeHelpers.GetObjectValue(new object());
+            MySettings.addedHandlerLockObject = new object();
             MySettings.defaultInstance = (MySettings)SettingsBase.Synchronized(new MySettings());
         }
 
@@ -42,9 +42,7 @@ namespace DorteRen.My
             {
                 if (!MySettings.addedHandler)
                 {
-                    object obj2;
-                    Microsoft.VisualBasic.CompilerServices.ObjectFlowControl.CheckForSyncLockOnValueType(obj2 = MySettings.addedHandlerLockObject);
-                    lock (obj2)
+                    lock (MySettings.addedHandlerLockObject)
                     {
                         if (!MySettings.addedHandler)
                         {
