@@ -22,7 +22,7 @@ namespace DorteRen.Tests
         {
             Ui.WaitFor(() => ModLog.DataQueue[n].Count > 0);
             ModLog.sMessage message = (ModLog.sMessage)ModLog.DataQueue[n].Dequeue();
-            Assert.Equal(2, message.Code);
+            Assert.Equal((int)SparrowComms.eMessageContent.AcknowledeCardKeypad, message.Code);
             return message.message;
         }
 

@@ -73,7 +73,7 @@ namespace DorteRen.Tests
                 comms.Start(line.Port);
                 try
                 {
-                    string good = SparrowComms.Frame(4, 1, "V1.0010004F7");
+                    string good = SparrowComms.Frame(4, (int)SparrowComms.eMessageContent.StatusRequest, "V1.0010004F7");
                     Write(device, good.Substring(0, good.Length - 1) + (good[good.Length - 1] == '0' ? "1" : "0"));
                     Ui.Run(2500);
                     Assert.Empty(replies);
