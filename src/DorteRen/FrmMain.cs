@@ -579,10 +579,9 @@ namespace DorteRen
 
         public void StartLogging(string strData)
         {
-            string ERPLogPath = ModLog.LogFilePath;
             try
             {
-                System.IO.StreamWriter myFile = new System.IO.StreamWriter(ERPLogPath, true);
+                System.IO.StreamWriter myFile = new System.IO.StreamWriter(ModLog.LogFilePath, true);
                 myFile.Write(strData + "\r\n");
                 myFile.Close();
                 ModLog.logcounter++;
@@ -611,7 +610,7 @@ namespace DorteRen
             try
             {
                 TipTrayAmount = Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(txtDeliveries.Text);
-                ini.Write("settings", "TipTrayAmount", Microsoft.VisualBasic.CompilerServices.Conversions.ToInteger(txtDeliveries.Text));
+                ini.Write("settings", "TipTrayAmount", TipTrayAmount);
             }
             catch (Exception ex)
             {
